@@ -1,0 +1,8 @@
+/// <summary>
+/// The two resources in the game.
+/// </summary>
+public enum ResourceType
+{
+	SOLAR_POWER,
+	METAL
+}
