@@ -128,7 +128,7 @@ public class AIPlayerController : PlayerControl
                 continue;
             }
 
-            if(units.Units[i].State != ProgressState.IDLE)
+            if(units.Units[i].State != UnitState.IDLE)
             {
                 continue;
             }

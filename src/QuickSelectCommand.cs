@@ -27,7 +27,7 @@ public class QuickSelectCommand : PlayerCommand
                 List<Unit> workers = units.GetAllUnitsByType(UnitType.WORKER);
                 for (int i = 0; i < workers.Count; i++)
                 {
-                    if (workers[i].State == ProgressState.IDLE)
+                    if (workers[i].State == UnitState.IDLE)
                     {
                         newSelected = workers[i];
                         break;
