@@ -31,10 +31,11 @@ namespace Example
                     Input.SetButton(arg, false);
                     break;
                 case "press":
-                    // Held for one frame; the release is seen by the next frame.
+                    // Held for one frame, released the next.
                     Input.SetButton(arg, true);
                     EngineHost.Step();
                     Input.SetButton(arg, false);
+                    EngineHost.Step();
                     break;
                 case "axis":
                     Input.SetAxis(arg, Number(words[2]));
