@@ -38,7 +38,6 @@ namespace Example
             EngineHost.RegisterResource("Bomb", bomb);
             GameObject explosion = new GameObject("Explosion");
             explosion.AddComponent<AudioSource>();
-            Child(explosion.transform, "Model", Vector3.zero).AddComponent<Renderer>();
             EngineHost.RegisterResource("Explosion", explosion);
             foreach (UnitType type in Enum.GetValues(typeof(UnitType)))
             {

@@ -21,9 +21,7 @@ public class Object
 
     /// <summary>Destroys at the end of the frame, or t seconds later.</summary>
     public static void Destroy(Object obj, float t = 0f) => EngineHost.Destroy(obj, t);
-    public static T Instantiate<T>(T original) where T : Object => (T)EngineHost.Clone(original, null, false, default, default);
-    public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)EngineHost.Clone(original, null, true, position, rotation);
-    public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)EngineHost.Clone(original, parent, false, default, default);
+    public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)EngineHost.Clone(original, position, rotation);
     public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
 
     /// <summary>Of active scene objects, in creation order.</summary>
@@ -117,7 +115,6 @@ public class Component : Object
     public Transform transform => go.transform;
     public override string name { get => go.name; set => go.name = value; }
     public string tag { get => go.tag; set => go.tag = value; }
-    public bool CompareTag(string tag) => go.tag == tag;
     public T GetComponent<T>() => go.GetComponent<T>();
     public T[] GetComponents<T>() => go.GetComponents<T>();
     public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
@@ -183,8 +180,6 @@ public class Transform : Component
     public Quaternion localRotation { get => lr; set => lr = value; }
     public Vector3 localScale { get => ls; set => ls = value; }
     public Transform parent { get => par; set => SetParent(value, true); }
-    public int childCount => kids.Count;
-    public Transform GetChild(int index) => kids[index];
     public Vector3 position { get => par is null ? lp : par.Point(lp); set => lp = par is null ? value : par.InversePoint(value); }
     public Quaternion rotation { get => par is null ? lr : par.rotation * lr; set => lr = par is null ? value : Quaternion.Inverse(par.rotation) * value; }
     public Vector3 lossyScale => par is null ? ls : Vector3.Scale(par.lossyScale, ls);

@@ -245,15 +245,15 @@ public static class EngineHost
     internal static string Path(Transform t) => t.par is null ? t.go.name : Path(t.par) + "/" + t.go.name;
 
     /// <summary>Instantiate: clones the hierarchy, copies serialized fields (remapped), then Awakes.</summary>
-    internal static Object Clone(Object original, Transform parent, bool place, Vector3 position, Quaternion rotation)
+    internal static Object Clone(Object original, Vector3 position, Quaternion rotation)
     {
         GameObject source = original as GameObject ?? ((Component)original).go;
         Dictionary<Object, Object> map = new();
         GameObject root = Copy(source, map);
         foreach (var p in map) if (p.Key is MonoBehaviour m) CopyFields(m, (MonoBehaviour)p.Value, map);
         root.name = source.name + "(Clone)";
-        if (!(parent is null)) root.transform.SetParent(parent, false);
-        if (place) { root.transform.position = position; root.transform.rotation = rotation; }
+        root.transform.position = position;
+        root.transform.rotation = rotation;
         bool was = live;
         live = true;
         foreach (Component c in root.GetComponentsInChildren<Component>(true)) Added(c);
@@ -322,7 +322,6 @@ public static class Input
     public static bool GetButtonDown(string name) => down.Contains(name);
     public static bool GetButtonUp(string name) => up.Contains(name);
     public static float GetAxis(string name) => axes.TryGetValue(name, out float v) ? v : 0f;
-    public static bool GetMouseButton(int button) => GetButton("mouse" + button);
     public static bool GetMouseButtonDown(int button) => GetButtonDown("mouse" + button);
     public static bool GetMouseButtonUp(int button) => GetButtonUp("mouse" + button);
 

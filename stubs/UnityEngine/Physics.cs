@@ -10,14 +10,14 @@ public abstract class Collider : Component
     internal abstract void Box(out Vector3 min, out Vector3 max);
 }
 
-/// <summary>An axis-aligned box: center + size times lossyScale around the world position.</summary>
+/// <summary>An axis-aligned box: size times lossyScale around the world position.</summary>
 public class BoxCollider : Collider
 {
-    public Vector3 size = Vector3.one, center;
+    public Vector3 size = Vector3.one;
 
     internal override void Box(out Vector3 min, out Vector3 max)
     {
-        Vector3 s = transform.lossyScale, c = transform.position + Vector3.Scale(center, s), h = Vector3.Scale(size, s) / 2f;
+        Vector3 c = transform.position, h = Vector3.Scale(size, transform.lossyScale) / 2f;
         h = new Vector3(Math.Abs(h.x), Math.Abs(h.y), Math.Abs(h.z));
         min = c - h;
         max = c + h;
@@ -63,18 +63,15 @@ public static class Physics
     }
 }
 
-public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+public enum ForceMode { Impulse }
 
 /// <summary>Moves by its velocity every frame (mass 1, no gravity).</summary>
 public class Rigidbody : Component
 {
     public Vector3 velocity;
 
-    public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force)
-    {
-        Vector3 v = transform.rotation * force;
-        velocity += mode == ForceMode.Force || mode == ForceMode.Acceleration ? v * Time.deltaTime : v;
-    }
+    /// <summary>An impulse along the body's rotation.</summary>
+    public void AddRelativeForce(Vector3 force, ForceMode mode) => velocity += transform.rotation * force;
 
     internal override void Tick(float dt) => transform.position += velocity * dt;
 }

@@ -13,7 +13,6 @@ public class Image : Behaviour
 {
     Sprite current;
     float fill = 1f;
-    public Color color = Color.white;
 
     public Sprite sprite { get => current; set { if (!ReferenceEquals(current, value)) Show("sprite", (current = value) is null ? "none" : value.name); } }
 
