@@ -89,4 +89,30 @@ public class BuildTests
         Assert.Single(EngineHost.SceneObjects, o => o.name == "DOCK(Clone)");
         Assert.DoesNotContain("NOT ENOUGH", Shown);
     }
+
+    [Fact]
+    public void ALostPartFreesItsSlot()
+    {
+        Start(1);
+        BuildDock();
+        Assert.True(Get<BuildablePart>("DockSlot").HasBuilding);
+        Get<UnitStats>("DOCK(Clone)").Damage(1000f);
+        Run("frames 1");
+        Assert.True(Gone("DOCK(Clone)"));
+        Assert.False(Get<BuildablePart>("DockSlot").HasBuilding);
+        Assert.Equal(0, Human.Population.CurrentPopulation);
+    }
+
+    [Fact]
+    public void AWeaponPartArmsTheCityship()
+    {
+        Start(1);
+        Human.AllResources.Metal = 1000;
+        Run("press Select_Cityship", "point EnemyFighter1", "frames 1");
+        Assert.DoesNotContain("Indicator: attack", Shown);
+        Click("WeaponSlot", "mouse1");
+        Seconds(5.1);
+        Run("point EnemyFighter1", "frames 1");
+        Assert.Contains("sprite Human/PlayerUI/PlayerCursor/Indicator: attack", Shown);
+    }
 }
