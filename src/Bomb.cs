@@ -52,7 +52,6 @@ public class Bomb : MonoBehaviour
 		component.Stats.Damage(this.DamageAmount);
 		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("Explosion"), col.transform.position, Quaternion.identity);
 		gameObject.GetComponent<AudioSource>().pitch = Random.Range(0.95f, 1.1f);
-		component.Stats.Damage(this.DamageAmount);
 		// The explosion object is removed after one second and the bomb right away.
 		UnityEngine.Object.Destroy(gameObject, 1f);
 		UnityEngine.Object.Destroy(base.gameObject);

@@ -133,7 +133,7 @@ public class DangerZone : MonoBehaviour
             // Each tick removes 10% of max health, so a unit at full health lasts about ten ticks,
             // roughly ten seconds, if nothing else changes.
             unit.Stats.Damage(unit.Stats.MaxHealth * 0.1f);
-            Instantiate(explosion, unit.transform.position, Quaternion.identity);
+            Destroy(Instantiate(explosion, unit.transform.position, Quaternion.identity), 1f);
             unit.NotifyObservers(new UnitHurtEvent(unit, null));
         }
     }

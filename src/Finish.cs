@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Win trigger: the level is won when a unit of the configured type enters the collider. Other
-/// units are ignored.
+/// units, and any unit once the game is over, are ignored.
 /// </summary>
 public class Finish : MonoBehaviour {
 
@@ -15,7 +15,7 @@ public class Finish : MonoBehaviour {
         {
             return;
         }
-        if(unit.Info.Type == UnitTypeToFinishThisLevel)
+        if(unit.Info.Type == UnitTypeToFinishThisLevel && Game.game.State != Game.GameState.OVER)
         {
             Game.game.EndGame(true);
         }

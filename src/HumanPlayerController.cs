@@ -34,6 +34,11 @@ public class HumanPlayerController : PlayerControl
     /// </summary>
     private void DoAccordingToUserInput()
     {
+        // A left release ends box selection whatever the state, so no drag outlives its button.
+        if (Input.GetMouseButtonUp(0))
+        {
+            this.boxSelecting = false;
+        }
         // Jump exits when the game is over. This is checked before the OVER return below so it
         // still works.
         if(Input.GetButtonDown("Jump") && Game.game.State == Game.GameState.OVER)
@@ -70,9 +75,6 @@ public class HumanPlayerController : PlayerControl
         } else if (Input.GetMouseButtonDown(1) && !EventSystem.current.IsPointerOverGameObject())
         {
             AddMouseCommand(1, Input.GetButton("Multiple"));
-        } else if (Input.GetMouseButtonUp(0))
-        {
-            this.boxSelecting = false;
         } else if(Input.GetMouseButtonDown(2) && !EventSystem.current.IsPointerOverGameObject())
         {
             AddMouseCommand(2, false);

@@ -96,14 +96,14 @@ public class UnitStats : MonoBehaviour
 	}
 	public void DestroyMe()
 	{
-		// A lost cityship ends the match outside build index 1. In build index 1, a lost worker
-		// ends it instead.
+		// A lost cityship ends the match outside build index 1, lost if it was the human player's and
+		// won if not. In build index 1, a lost worker ends it instead.
 		Unit component = base.GetComponent<Unit>();
 		Player player = component.GetPlayer();
 		UnitType type = component.Info.Type;
 		if (component.Info.Type == UnitType.CITYSHIP && SceneManager.GetActiveScene().buildIndex != 1)
 		{
-			Game.game.EndGame(false);
+			Game.game.EndGame(player != Game.game.HumanPlayer);
 		}
 		else if (component.Info.Type == UnitType.WORKER && SceneManager.GetActiveScene().buildIndex == 1)
 		{

@@ -15,10 +15,10 @@ public class BattleTests
         Click("EnemyFighter1", "mouse1");
         Assert.Contains("sound Human: Sing4", Shown);
         Seconds(1.3);
-        Assert.Equal(60f, Health("EnemyFighter1"));
-        Assert.Contains("fill Computer/EnemyFighter1/UnitGUI/HealthBar: 0.6", Shown);
+        Assert.Equal(80f, Health("EnemyFighter1"));
+        Assert.Contains("fill Computer/EnemyFighter1/UnitGUI/HealthBar: 0.8", Shown);
         Assert.Equal(UnitState.ATTACKING, U("EnemyFighter1").State);
-        Seconds(2);
+        Seconds(4);
         Assert.Contains("text Human/PlayerUI/NOTIFIER: YOU ARE UNDER ATTACK!", Shown);
         Assert.True(Gone("EnemyFighter1"));
     }

@@ -45,6 +45,19 @@ public class RuleTests
     }
 
     [Fact]
+    public void LosingTheComputersCityshipWinsTheChapter()
+    {
+        Start(2);
+        Find("Cityship").transform.parent = Find("Computer").transform;
+        Get<UnitStats>("Cityship").Health = 1f;
+        Put("Cityship", 100f, -60f);
+        Seconds(1.2);
+        Assert.True(Gone("Cityship"));
+        Assert.Contains("bool Human/PlayerUI: VICTORY = True", Shown);
+        Assert.DoesNotContain("DEFEAT", Shown);
+    }
+
+    [Fact]
     public void PauseFreezesGatheringAndTimers()
     {
         Start(1);
